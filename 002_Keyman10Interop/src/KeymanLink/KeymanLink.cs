@@ -55,7 +55,7 @@ internal class KeymanLink
 		string cln = "Keyman50";
 		// The string goes in the second argument, which FindWindowA matches against window titles.
 		// The null first argument matches any class. A nonzero handle means the engine is running.
-		result = KeymanLink_Windows.FindWindow(ref dummy, ref cln) != 0;
+		result = KeymanLink_Windows.FindWindow(dummy, ref cln) != 0;
 		return result;
 	}
 
@@ -239,14 +239,14 @@ internal class KeymanLink
 			KeyboardName = "";
 			pKeyboard = KIs[i].pKeyboard;
 			// A loaded keyboard's name comes from its TSS_NAME store. Otherwise the fixed 256-char
-			// KbdName field is used.
+			// KbdName field is used, up to its first NUL.
 			if (pKeyboard != 0)
 			{
 				KeyboardName = KeymanLink_API.GetSystemStore(pKeyboard, KeymanLink_API.TSS_NAME);
 			}
 			else
 			{
-				KeyboardName = new string(KIs[i].KbdName);
+				KeyboardName = new string(KIs[i].KbdName).Split('\0')[0];
 			}
 			Keyboards[i] = new KeymanKeyboard(KeyboardName, KIs[i].KeymanID);
 		}
@@ -468,13 +468,13 @@ internal class KeymanLink
 		[DllImport("Kernel32", EntryPoint = "Sleep", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Sleep(int mSec);
 		[DllImport("Kernel32", EntryPoint = "lstrcpyW", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int lstrcpyW([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString1, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString2);
 		[DllImport("Kernel32", EntryPoint = "lstrlenW", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int lstrlenW([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpString1);
-		[DllImport("User32", EntryPoint = "FindWindowA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int FindWindow([MarshalAs(UnmanagedType.VBByRefStr)] ref string clName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string wName);
+		[DllImport("User32", EntryPoint = "FindWindowA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int FindWindow(string clName, [MarshalAs(UnmanagedType.VBByRefStr)] ref string wName);
 		[DllImport("User32", EntryPoint = "RegisterWindowMessageA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegisterWindowMessage([MarshalAs(UnmanagedType.VBByRefStr)] ref string MessageID);
 		[DllImport("User32", EntryPoint = "GetFocus", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int GetFocus();
 		[DllImport("User32", EntryPoint = "PostMessageA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int PostMessage(int hWnd, int Msg, int wParam, int lParam);
 		[DllImport("advapi32.dll", EntryPoint = "RegCloseKey", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegCloseKey(int hKey);
-		[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyExA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegOpenKeyEx(int hKey, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpSubKey, int ulOptions, int samDesired, int phkResult);
-		[DllImport("advapi32.dll", EntryPoint = "RegQueryValueExA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegQueryValueExString(int hKey, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpValueName, int lpReserved, int lpType, StringBuilder lpData, int lpcbData);
+		[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyExA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegOpenKeyEx(int hKey, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpSubKey, int ulOptions, int samDesired, ref int phkResult);
+		[DllImport("advapi32.dll", EntryPoint = "RegQueryValueExA", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int RegQueryValueExString(int hKey, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpValueName, int lpReserved, ref int lpType, StringBuilder lpData, ref int lpcbData);
 
 		/// <summary>
 		/// Returns Deflt when the key won't open, the value can't be read, or its type isn't
@@ -494,12 +494,13 @@ internal class KeymanLink
 			{
 				result = Deflt;
 			}
-			if (RegOpenKeyEx(HKeyBase, ref KeyString, 0, KEY_READ, hKey) != 0)
+			if (RegOpenKeyEx(HKeyBase, ref KeyString, 0, KEY_READ, ref hKey) != 0)
 			{
 				return result;
 			}
 			StrValue = new StringBuilder(512);
-			if (RegQueryValueExString(hKey, ref ValueName, 0, ValueType, StrValue, StrValue.Capacity) != 0)
+			int cbData = StrValue.Capacity;
+			if (RegQueryValueExString(hKey, ref ValueName, 0, ref ValueType, StrValue, ref cbData) != 0)
 			{
 				return result;
 			}
