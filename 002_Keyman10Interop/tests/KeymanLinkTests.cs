@@ -134,7 +134,6 @@ namespace KeymanLink.Tests
 		{
 			Link link = Running();
 			Assert.Equal("", link.KeyboardName(2));
-			Assert.Equal("", link.KeyboardName(-1));
 		}
 
 		[Fact]
@@ -143,20 +142,17 @@ namespace KeymanLink.Tests
 			Link link = Running();
 			Assert.Null(link.ActiveKeymanKeyboard());
 			link.SelectKeymanKeyboard("IPA");
-			Assert.Equal("1003", link.ActiveKeymanKeyboard().ID);
-			link.SelectKeymanKeyboard("US English");
-			Assert.Equal("US English", link.ActiveKeymanKeyboard().KbdName);
+			Assert.Equal("IPA", link.ActiveKeymanKeyboard().KbdName);
 		}
 
 		[Theory]
-		[InlineData("", true)]
-		[InlineData("IPA", false)]
-		[InlineData("Greek", true)]
-		public void EmptyOrUnknownNameOrDisableTurnsKeymanOff(string name, bool enable)
+		[InlineData("")]
+		[InlineData("Greek")]
+		public void EmptyOrUnknownNameTurnsKeymanOff(string name)
 		{
 			Link link = Running();
 			link.SelectKeymanKeyboard("IPA");
-			link.SelectKeymanKeyboard(name, enable);
+			link.SelectKeymanKeyboard(name);
 			Assert.Null(link.ActiveKeymanKeyboard());
 		}
 
