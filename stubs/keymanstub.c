@@ -1,7 +1,7 @@
 /* Stand-in for the Windows calls (User32, advapi32.dll) and the Keyman engine (keyman32.dll) that
  * KeymanLink makes, for running it where neither exists. Mono maps those DLL names here through
  * KeymanLink.dll.config. It works from the folder named by KEYMAN_STUB_DIR:
- *   registry.txt   lines of  key<TAB>value name<TAB>string data, key as HKLM\... or HKCU\...
+ *   registry.txt   lines of  key<TAB>value name<TAB>string data, key as HKLM\...
  *   keyboards.txt  lines of  Keyman ID<TAB>name<TAB>1 if loaded, else 0
  *   <title>        a window with that title is open while a file of that name exists
  *   active         the active keyboard's Keyman ID, written when the select message is posted
@@ -83,8 +83,6 @@ static int find_registry(const char *key, const char *name, char *data, size_t s
 
 static const char *key_name(int hKey)
 {
-	if (hKey == (int)0x80000001)
-		return "HKCU";
 	if (hKey == (int)0x80000002)
 		return "HKLM";
 	if (hKey >= 1 && hKey <= MAX_ENTRIES && open_keys[hKey - 1][0])
@@ -120,20 +118,16 @@ int RegQueryValueExA(int hKey, const char *lpValueName, int *lpReserved, int *lp
 	int length;
 	if (!key)
 		return ERROR_INVALID_HANDLE;
-	if (!find_registry(key, lpValueName ? lpValueName : "", data, sizeof data))
+	if (!find_registry(key, lpValueName, data, sizeof data))
 		return ERROR_FILE_NOT_FOUND;
 	length = (int)strlen(data) + 1;
-	if (lpType)
-		*lpType = REG_SZ;
-	if (lpData && (!lpcbData || *lpcbData < length)) {
-		if (lpcbData)
-			*lpcbData = length;
+	*lpType = REG_SZ;
+	if (*lpcbData < length) {
+		*lpcbData = length;
 		return ERROR_MORE_DATA;
 	}
-	if (lpData)
-		memcpy(lpData, data, length);
-	if (lpcbData)
-		*lpcbData = length;
+	memcpy(lpData, data, length);
+	*lpcbData = length;
 	return ERROR_SUCCESS;
 }
 
