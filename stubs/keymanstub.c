@@ -225,9 +225,11 @@ int Keyman_BuildKeyboardList(KEYBOARDINFO *pKbdInfo, int *pCount)
 
 #define TSS_NAME 7
 
-/* The name store of the loaded keyboard pKeybd, as a UTF-16 string allocated with malloc. */
+/* The name store of the loaded keyboard pKeybd, as a UTF-16 string in a buffer of the stand-in's
+ * own, as the engine keeps its stores: the caller reads it and must not free it. */
 uint16_t *GetSystemStore(int pKeybd, int Index)
 {
+	static uint16_t store[1024];
 	char line[1024], *f[3];
 	int n = 0;
 	uint16_t *result = NULL;
@@ -239,7 +241,7 @@ uint16_t *GetSystemStore(int pKeybd, int Index)
 			continue;
 		if (f[2] && atoi(f[2])) {
 			size_t i, length = strlen(f[1]);
-			result = malloc((length + 1) * sizeof *result);
+			result = store;
 			for (i = 0; i <= length; i++)
 				result[i] = (unsigned char)f[1][i];
 		}

@@ -223,6 +223,7 @@ internal class KeymanLink
 		pKIs = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(KeymanLink_API.KEYBOARDINFO)) * pCount);
 		if (0 ==  KeymanLink_API.Keyman_BuildKeyboardList(pKIs, ref pCount))
 		{
+			Marshal.FreeHGlobal(pKIs);
 			result = false;
 			return result;
 		}
@@ -242,7 +243,7 @@ internal class KeymanLink
 			// KbdName field is used, up to its first NUL.
 			if (pKeyboard != 0)
 			{
-				KeyboardName = KeymanLink_API.GetSystemStore(pKeyboard, KeymanLink_API.TSS_NAME);
+				KeyboardName = Marshal.PtrToStringUni(KeymanLink_API.GetSystemStore(pKeyboard, KeymanLink_API.TSS_NAME));
 			}
 			else
 			{
@@ -430,7 +431,7 @@ internal class KeymanLink
 		/// </summary>
 		[DllImport("keyman32.dll", EntryPoint = "Keyman_BuildKeyboardList", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Keyman_BuildKeyboardList2(int pKbdInfo, ref int pCount);
 		[DllImport("keyman32.dll", EntryPoint = "Keyman_BuildKeyboardList", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Keyman_BuildKeyboardList(IntPtr pKbdInfo, ref int pCount);
-		[DllImport("keyman32.dll", EntryPoint = "GetSystemStore", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true)] public static extern string GetSystemStore(int pKeybd, int Index);
+		[DllImport("keyman32.dll", EntryPoint = "GetSystemStore", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr GetSystemStore(int pKeybd, int Index);
 		[DllImport("keyman32.dll", EntryPoint = "GetActiveKeymanID", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int GetActiveKeymanID();
 		// https://keyman.com/developer/windows/technical-reference/Constants.htm#GetSystemStore
 		public const int TSS_NAME = 7;
@@ -502,6 +503,7 @@ internal class KeymanLink
 			int cbData = StrValue.Capacity;
 			if (RegQueryValueExString(hKey, ref ValueName, 0, ref ValueType, StrValue, ref cbData) != 0)
 			{
+				RegCloseKey(hKey);
 				return result;
 			}
 			RegCloseKey(hKey);
