@@ -12,7 +12,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("80959B80-C7A9-4EB1-AB46-3762F8E5315B")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardFile : IKeymanKeyboard
 	{
 		/// <summary>

@@ -12,7 +12,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("DF01AA44-06FC-46AC-A6E9-31102C30F5CA")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardInstalled : IKeymanKeyboard
 	{
 		/// <summary>

@@ -11,7 +11,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("2162FBDF-A165-4460-B99A-BF1FA3C96B76")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardLanguageInstalled : IKeymanObject
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]

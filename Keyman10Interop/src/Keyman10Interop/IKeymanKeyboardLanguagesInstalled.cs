@@ -12,7 +12,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("F5CFFF42-4294-44C7-8F97-67EB2E83BB1F")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardLanguagesInstalled : IKeymanCollection
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]

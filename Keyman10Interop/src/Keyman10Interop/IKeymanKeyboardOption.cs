@@ -10,7 +10,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("E0E3821D-08D7-4699-B453-EA4FDADE9B9B")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardOption : IKeymanObject 
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]

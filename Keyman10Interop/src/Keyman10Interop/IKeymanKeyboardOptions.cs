@@ -12,7 +12,7 @@ namespace Keyman10Interop
 	/// </summary>
 	[Guid("29D0C83A-DBCE-4C54-80F0-B45ABF9FAB49")]
 	[ComImport]
-	[TypeLibType((short) (TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual))]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
 	internal interface IKeymanKeyboardOptions : IKeymanCollection 
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]

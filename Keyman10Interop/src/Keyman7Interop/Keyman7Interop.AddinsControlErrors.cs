@@ -7,10 +7,10 @@ namespace Keyman7Interop
 {
 
 	/// <summary>
-	/// TypeLibType 4160 is 0x1040, which marks the interface dual and dispatchable. Calls go
+	/// TypeLibType marks the interface dual and dispatchable. Calls go
 	/// through the vtable in declaration order, so slots must match the server's layout exactly.
 	/// </summary>
-	[ComImport, Guid("54D44E7B-31E3-42F6-A0AF-FD54E30E0A96"), TypeLibType((short) 4160)]
+	[ComImport, Guid("54D44E7B-31E3-42F6-A0AF-FD54E30E0A96"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanAddinFile : IKeymanAddin
 	{
 		/// <summary>
@@ -67,7 +67,7 @@ namespace Keyman7Interop
 		void Install();
 	}
 
-	[ComImport, TypeLibType((short) 4160), Guid("75864AF3-55D2-4D9E-9937-A58962AD6D75")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("75864AF3-55D2-4D9E-9937-A58962AD6D75")]
 	internal interface IKeymanAddinInstalled : IKeymanAddin
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -123,7 +123,7 @@ namespace Keyman7Interop
 		void Uninstall();
 	}
 
-	[ComImport, Guid("F331F8D8-313F-47A8-A8BF-F136ED1F0399"), TypeLibType((short) 4160)]
+	[ComImport, Guid("F331F8D8-313F-47A8-A8BF-F136ED1F0399"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanAddins : IKeymanCollection
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -145,9 +145,9 @@ namespace Keyman7Interop
 
 		/// <summary>
 		/// DispId -4 is the standard new-enum member. The custom marshaler wraps the returned
-		/// IEnumVARIANT as an IEnumerator, so foreach works. TypeLibFunc(1) hides it as restricted.
+		/// IEnumVARIANT as an IEnumerator, so foreach works. FRestricted hides it.
 		/// </summary>
-		[TypeLibFunc(1), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
+		[TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
 
@@ -155,7 +155,7 @@ namespace Keyman7Interop
 		void Refresh();
 	}
 
-	[ComImport, Guid("B914334C-84E6-4A22-BA25-72516533CEC5"), TypeLibType((short) 4160)]
+	[ComImport, Guid("B914334C-84E6-4A22-BA25-72516533CEC5"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanAddinsInstalled : IKeymanAddins
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -175,7 +175,7 @@ namespace Keyman7Interop
 			get;
 		}
 
-		[TypeLibFunc(1), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
+		[TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
 
@@ -190,8 +190,7 @@ namespace Keyman7Interop
 		[IndexerName("Items")]
 		IKeymanAddinInstalled this[[MarshalAs(UnmanagedType.Struct), In] object Index]
 		{
-			// 0x300 flags this as the default collection element and the UI default.
-			[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(0x300), DispId(0)]
+			[MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FDefaultCollelem | TypeLibFuncFlags.FUiDefault), DispId(0)]
 			[return: MarshalAs(UnmanagedType.Interface)]
 			get;
 		}
@@ -204,7 +203,7 @@ namespace Keyman7Interop
 		void Install([MarshalAs(UnmanagedType.BStr), In] string Filename, [In] bool Force);
 	}
 
-	[ComImport, TypeLibType((short) 4160), Guid("49C87E53-E98C-4E01-BA36-124A4E6E0F39")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("49C87E53-E98C-4E01-BA36-124A4E6E0F39")]
 	internal interface IKeymanCollection : IKeymanObject, IEnumerable
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -224,7 +223,7 @@ namespace Keyman7Interop
 			get;
 		}
 
-		[DispId(-4), TypeLibFunc(1), MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(-4), TypeLibFunc(TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
 
@@ -232,7 +231,7 @@ namespace Keyman7Interop
 		void Refresh();
 	}
 
-	[ComImport, TypeLibType((short) 4160), Guid("41D70310-3C7D-4A8E-9403-126342D2DD26")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("41D70310-3C7D-4A8E-9403-126342D2DD26")]
 	internal interface IKeymanControl : IKeymanObject
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -337,7 +336,7 @@ namespace Keyman7Interop
 		void ShutdownKeyman32Engine();
 	}
 
-	[ComImport, Guid("0E4963E8-0A3B-4910-BE59-E6A869B34C43"), TypeLibType((short) 4160)]
+	[ComImport, Guid("0E4963E8-0A3B-4910-BE59-E6A869B34C43"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanError : IKeymanObject
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -402,7 +401,7 @@ namespace Keyman7Interop
 		}
 	}
 
-	[ComImport, Guid("D3BB819F-66BF-4ADF-B6E8-F1E267095CC9"), TypeLibType((short) 4160)]
+	[ComImport, Guid("D3BB819F-66BF-4ADF-B6E8-F1E267095CC9"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanErrors : IKeymanCollection
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]
@@ -422,7 +421,7 @@ namespace Keyman7Interop
 			get;
 		}
 
-		[DispId(-4), TypeLibFunc(1), MethodImpl(MethodImplOptions.InternalCall)]
+		[DispId(-4), TypeLibFunc(TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
 
@@ -435,8 +434,7 @@ namespace Keyman7Interop
 		[DispId(0), IndexerName("Items")]
 		IKeymanError this[[In] int Index]
 		{
-			// 0x100 flags this as the default collection element.
-			[DispId(0), TypeLibFunc(0x100), MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(0), TypeLibFunc(TypeLibFuncFlags.FDefaultCollelem), MethodImpl(MethodImplOptions.InternalCall)]
 			[return: MarshalAs(UnmanagedType.Interface)]
 			get;
 		}
@@ -459,7 +457,7 @@ namespace Keyman7Interop
 		void Clear();
 	}
 
-	[ComImport, Guid("AE08C3B5-3376-4159-A330-C2C7129DCFAA"), TypeLibType((short) 4160)]
+	[ComImport, Guid("AE08C3B5-3376-4159-A330-C2C7129DCFAA"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	internal interface IKeymanHotkey : IKeymanObject
 	{
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(401)]

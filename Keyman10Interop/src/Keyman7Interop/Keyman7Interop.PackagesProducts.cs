@@ -14,7 +14,7 @@ namespace Keyman7Interop
     /// the wrong method.
     /// </summary>
     [ComImport]
-    [TypeLibType((short) 4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("07C9D604-DB99-4E61-82CE-310604DC9E72")]
     internal interface IKeymanPackageInstalled : IKeymanPackage
     {
@@ -96,7 +96,7 @@ namespace Keyman7Interop
     /// interfaces.
     /// </summary>
     [ComImport]
-    [TypeLibType((short) 4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("4267EA59-CF06-4FED-B670-C9FBEAFEF77F")]
     internal interface IKeymanPackageSubFile : IKeymanObject
     {
@@ -168,7 +168,7 @@ namespace Keyman7Interop
     /// Collection of a package's files. The inherited collection slots are declared again, ahead of
     /// the members of this interface.
     /// </summary>
-    [TypeLibType((short) 4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("81EA70FD-5A0E-46E6-9912-92ECF8098207")]
     [ComImport]
     internal interface IKeymanPackageSubFiles : IKeymanCollection
@@ -199,7 +199,7 @@ namespace Keyman7Interop
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
-        [TypeLibFunc((short) 1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
         
@@ -220,7 +220,7 @@ namespace Keyman7Interop
         IKeymanPackageSubFile this[[In][MarshalAs(UnmanagedType.Struct)] object Index]
         {
             [DispId(0)]
-            [TypeLibFunc((short) 256)]
+            [TypeLibFunc(TypeLibFuncFlags.FDefaultCollelem)]
             [return: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
@@ -231,7 +231,7 @@ namespace Keyman7Interop
     /// Base package collection. It has no indexer here; the typed indexer appears on the derived
     /// installed-packages interface.
     /// </summary>
-    [TypeLibType((short) 4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("438799C8-F4A0-4838-9D54-17EF1A2FE6AD")]
     [ComImport]
     internal interface IKeymanPackages : IKeymanCollection
@@ -257,7 +257,7 @@ namespace Keyman7Interop
         }
         
         [DispId(-4)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
         IEnumerator GetEnumerator();
@@ -271,7 +271,7 @@ namespace Keyman7Interop
     /// Installed-package collection. The inherited collection slots come first, then the indexer,
     /// the lookup, install and IndexOf, in that fixed order.
     /// </summary>
-    [TypeLibType((short) 4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("3FE3D351-3625-4550-94E9-05D225A4F450")]
     [ComImport]
     internal interface IKeymanPackagesInstalled : IKeymanPackages
@@ -296,7 +296,7 @@ namespace Keyman7Interop
             get;
         }
         
-        [TypeLibFunc((short) 1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -314,7 +314,7 @@ namespace Keyman7Interop
         [DispId(0)]
         IKeymanPackageInstalled this[[In][MarshalAs(UnmanagedType.Struct)] object Index]
         {
-            [TypeLibFunc((short) 256)]
+            [TypeLibFunc(TypeLibFuncFlags.FDefaultCollelem)]
             [DispId(0)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             [return: MarshalAs(UnmanagedType.Interface)]
@@ -349,7 +349,7 @@ namespace Keyman7Interop
     /// One installed product, with its licensing, configuration, help and start/stop calls.
     /// </summary>
     [Guid("DE196E97-18DD-42FB-BA6E-93EFF80C0836")]
-    [TypeLibType((short) 4176)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport]
     internal interface IKeymanProduct : IKeymanObject
     {
@@ -507,7 +507,7 @@ namespace Keyman7Interop
     /// Product collection. The inherited collection slots come first, then the indexer, Install and
     /// the by-id lookup.
     /// </summary>
-    [TypeLibType((short) 4176)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [Guid("4AE5C324-1553-45DA-9A42-CA8790B5DC62")]
     [ComImport]
     internal interface IKeymanProducts : IKeymanCollection
@@ -533,7 +533,7 @@ namespace Keyman7Interop
         }
         
         [DispId(-4)]
-        [TypeLibFunc((short) 1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
@@ -549,7 +549,7 @@ namespace Keyman7Interop
             // This getter carries a different TypeLibFunc value from the other collections'
             // indexers. Keep it as it is, since it describes the type library entry.
             [DispId(0)]
-            [TypeLibFunc(768)]
+            [TypeLibFunc(TypeLibFuncFlags.FDefaultCollelem | TypeLibFuncFlags.FUiDefault)]
             [return: MarshalAs(UnmanagedType.Interface)]
             [MethodImpl(MethodImplOptions.InternalCall)]
             get;
