@@ -50,13 +50,10 @@ internal class KeymanLink
 	/// <returns></returns>
 	public bool KeymanOn()
 	{
-		bool result;
-		string dummy = null;
-		string cln = "Keyman50";
+		string windowName = "Keyman50";
 		// The string goes in the second argument, which FindWindowA matches against window titles.
 		// The null first argument matches any class. A nonzero handle means the engine is running.
-		result = KeymanLink_Windows.FindWindow(dummy, ref cln) != 0;
-		return result;
+		return KeymanLink_Windows.FindWindow(null, ref windowName) != 0;
 	}
 
 	public KeymanLink() : base()
@@ -75,7 +72,6 @@ internal class KeymanLink
 	public object GetKeymanVersion(ref object Path)
 	{
         string PathName;
-		object result;
 		// 6.0 is checked before 5.0, so a newer install wins when both exist. The root path is
 		// joined to "keyman.exe" with no separator added, so it must already end in one.
 		string SPath = KeymanLink_Windows.GetRegStringValue(KeymanLink_Windows.HKLM, @"SOFTWARE\Tavultesoft\keyman\6.0", "root path", "");
@@ -86,9 +82,8 @@ internal class KeymanLink
 			// through to the next version.
 			if (string.CompareOrdinal(FileSystem.Dir(PathName, FileAttribute.Normal), "") != 0)
 			{
-				result = 60;
 				Path = PathName;
-				return result;
+				return 60;
 			}
 		}
 		SPath = KeymanLink_Windows.GetRegStringValue(KeymanLink_Windows.HKLM, @"SOFTWARE\Tavultesoft\keyman\5.0", "root path", "");
@@ -97,15 +92,13 @@ internal class KeymanLink
 			PathName = SPath + "keyman.exe";
 			if (string.CompareOrdinal(FileSystem.Dir(PathName, FileAttribute.Normal), "") != 0)
 			{
-				result = 50;
 				Path =PathName;
-				return result;
+				return 50;
 			}
 		}
-		result = 0;
 		// Path is set on every return path, to "" here.
 		Path = "";
-		return result;
+		return 0;
 	}
 
 
@@ -119,7 +112,6 @@ internal class KeymanLink
 	{
 
 		string PathName = null;
-        bool result;
 		int cnt;
 		object PathValue;
 		object Version;
@@ -127,8 +119,7 @@ internal class KeymanLink
 		// If the engine is already running, this returns true without calling Initialize.
 		if ( KeymanOn())
 	{
-			result = true;
-			return result;
+			return true;
 		}
 
 		PathValue = PathName;
@@ -137,16 +128,14 @@ internal class KeymanLink
 		// Only version 60 is launched. A 5.0 install, or none, returns false.
 		if (Operators.ConditionalCompareObjectNotEqual(Version, 60, false))
 		{
-			result = false;
-			return result;
+			return false;
 		}
 
 		// With Wait false, Shell returns the new process id at once. 0 means no process was
 		// started.
 		if ( (0 ==  Interaction.Shell(PathName, AppWinStyle.MinimizedFocus, false, -1)))
 		{
-			result = false;
-			return result;
+			return false;
 		}
 
 		// we have started the program.
@@ -162,21 +151,18 @@ internal class KeymanLink
 				// Give the Keyman engine another moment to get itself set up...
 				Thread.Sleep(2500);
 				// Success depends on the keyboard list loading, not just on the window appearing.
-				result = Initialize();
-				return result;
+				return Initialize();
 			}
 			Thread.Sleep(500);
 		}
 
 		// keyman did not start
-		result = false;
-		return result;
+		return false;
 
 	}
 
 	public bool Initialize(bool ForceReload = false)
 	{
-        bool result;
 		KeymanLink_API.KEYBOARDINFO[] KIs;
 		int pCount;
 		int i;
@@ -193,39 +179,34 @@ internal class KeymanLink
 		// already loaded.
 		if ( ! KeymanOn())
 		{
-			result = false;
-			return result;
+			return false;
 		}
 		if ( Initialized)
 		{
-			result = true;
-			return result;
+			return true;
 		}
 		pCount = 0;
 		// The first pass uses the int overload of the same export to send a null buffer, only to
 		// learn the count.
 		if (0 ==  KeymanLink_API.Keyman_BuildKeyboardList2(0, ref pCount))
 		{
-			result = false;
-			return result;
+			return false;
 		}
 		// An empty list leaves Initialized false, so every later call queries the engine again.
 		if (0 == pCount)
 		{
 			Keyboards = new KeymanKeyboard[0];
-			result = true;
-			return result;
+			return true;
 		}
-		Keyboards = new KeymanKeyboard[pCount - 1 + 1];
-		KIs = new KeymanLink_API.KEYBOARDINFO[pCount - 1 + 1];
+		Keyboards = new KeymanKeyboard[pCount];
+		KIs = new KeymanLink_API.KEYBOARDINFO[pCount];
 		// Unmanaged buffer holding pCount structs back to back. Names are read only after it is
 		// freed, so they come from the managed copies.
 		pKIs = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(KeymanLink_API.KEYBOARDINFO)) * pCount);
 		if (0 ==  KeymanLink_API.Keyman_BuildKeyboardList(pKIs, ref pCount))
 		{
 			Marshal.FreeHGlobal(pKIs);
-			result = false;
-			return result;
+			return false;
 		}
 		p = pKIs;
 		for ( i = 0; i <= pCount - 1; i++)
@@ -253,8 +234,7 @@ internal class KeymanLink
 		}
 		// Set only after every entry is built, so an early return leaves the cache marked invalid.
 		Initialized = true;
-		result = true;
-		return result;
+		return true;
 	}
 	public void SelectKeymanKeyboard(string pKbdName = "", bool Enable = true)
 	{
@@ -300,7 +280,6 @@ internal class KeymanLink
 
 	public int KeymanID(string KbdName)
 	{
-		int result;
 		if (!Initialize())
 		{
 			throw new KeymanLinkException("Keyman could not be initialized");
@@ -313,13 +292,11 @@ internal class KeymanLink
 			// Ordinal, case-sensitive match. With duplicate names, the first one wins.
 			if (string.CompareOrdinal(Keyboards[i].KbdName, KbdName) == 0)
 			{
-				result = Conversions.ToInteger(Keyboards[i].ID);
-				return result;
+				return Conversions.ToInteger(Keyboards[i].ID);
 			}
 		}
-		// Same value as KEYMANID_NONKEYMAN, so passing this on means "engine off".
-		result = -1;
-		return result;
+		// Passing this on means "engine off".
+		return KeymanLink_API.KEYMANID_NONKEYMAN;
 	}
 
 	public KeymanKeyboard ActiveKeymanKeyboard()
@@ -332,9 +309,9 @@ internal class KeymanLink
 		}
 		// ID is interpreted as a long signed integer
 		ID =  KeymanLink_API.GetActiveKeymanID();
-		// -1 means no engine keyboard is active. An ID missing from the cached list also leaves
-		// the result null.
-		if (ID != -1)
+		// KEYMANID_NONKEYMAN means no engine keyboard is active. An ID missing from the cached list
+		// also leaves the result null.
+		if (ID != KeymanLink_API.KEYMANID_NONKEYMAN)
 		{
 			int i;
 			int from = Keyboards.GetLowerBound(0);
@@ -344,8 +321,7 @@ internal class KeymanLink
 				// ID is held as a string, so Val parses it back to a number for the comparison.
 				if (ID == Conversion.Val( Keyboards[i].ID))
 				{
-					result = Keyboards[i];
-					return result;
+					return Keyboards[i];
 				}
 			}
 		}
@@ -383,16 +359,14 @@ internal class KeymanLink
 			{
 				get
 				{
-					string result = FKbdName;
-					return result;
+					return FKbdName;
 				}
 			}
 			public string ID
 			{
 				get
 				{
-					string result = Conversions.ToString( FID);
-					return result;
+					return Conversions.ToString(FID);
 				}
 			}
 
@@ -511,8 +485,7 @@ internal class KeymanLink
 			{
 				return result;
 			}
-			result = StrValue.ToString();
-			return result;
+			return StrValue.ToString();
 		}
 	}
 }
