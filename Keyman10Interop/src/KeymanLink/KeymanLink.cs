@@ -188,7 +188,7 @@ internal class KeymanLink
 		pCount = 0;
 		// The first pass uses the int overload of the same export to send a null buffer, only to
 		// learn the count.
-		if (0 ==  KeymanLink_API.Keyman_BuildKeyboardList2(0, ref pCount))
+		if (0 ==  KeymanLink_API.Keyman_BuildKeyboardList(0, ref pCount))
 		{
 			return false;
 		}
@@ -403,7 +403,7 @@ internal class KeymanLink
 		/// The same export is declared with an int parameter so the count query can pass a zero
 		/// pointer.
 		/// </summary>
-		[DllImport("keyman32.dll", EntryPoint = "Keyman_BuildKeyboardList", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Keyman_BuildKeyboardList2(int pKbdInfo, ref int pCount);
+		[DllImport("keyman32.dll", EntryPoint = "Keyman_BuildKeyboardList", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Keyman_BuildKeyboardList(int pKbdInfo, ref int pCount);
 		[DllImport("keyman32.dll", EntryPoint = "Keyman_BuildKeyboardList", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int Keyman_BuildKeyboardList(IntPtr pKbdInfo, ref int pCount);
 		[DllImport("keyman32.dll", EntryPoint = "GetSystemStore", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr GetSystemStore(int pKeybd, int Index);
 		[DllImport("keyman32.dll", EntryPoint = "GetActiveKeymanID", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)] public static extern int GetActiveKeymanID();
